@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class MovementPanier : MonoBehaviour {
+
+	public static float vitessePanier;	//vitesse du panier
+}

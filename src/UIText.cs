@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class UIText : MonoBehaviour {
+
+	public static int i;
+}
