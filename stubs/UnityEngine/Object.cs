@@ -73,8 +73,8 @@ namespace UnityEngine {
 			return GameObject.all.Where (g => g.activeInHierarchy).SelectMany (g => g.components.OfType<MonoBehaviour> ()).ToList ();
 		}
 
-		internal static void Eveiller () {
-			foreach (MonoBehaviour b in Actifs ().Where (b => !b.eveille)) {
+		internal static void Eveiller (IEnumerable<MonoBehaviour> behaviours) {
+			foreach (MonoBehaviour b in behaviours.Where (b => !b.eveille).ToList ()) {
 				b.eveille = true;
 				b.Appeler ("Awake");
 			}
@@ -87,7 +87,7 @@ namespace UnityEngine {
 		public static void Frame (float seconds) {
 			image++;
 			Time.Avancer (seconds);
-			Eveiller ();
+			Eveiller (Actifs ());
 			foreach (MonoBehaviour b in Actifs ().Where (b => b.enabled && !b.demarre)) {
 				b.demarre = true;
 				b.Appeler ("Start");
@@ -125,7 +125,7 @@ namespace UnityEngine {
 		/// <summary>As in Unity, an object that becomes active is woken at once.</summary>
 		public void SetActive (bool value) {
 			actif = value;
-			MonoBehaviour.Eveiller ();
+			MonoBehaviour.Eveiller (GetComponentsInChildren<MonoBehaviour> ());
 		}
 
 		public T AddComponent<T> () where T : Component, new() {
