@@ -48,7 +48,7 @@ public class UIGestion : MonoBehaviour {
 				Menu.Instance.leaderBoard.GetComponent<Button> ().enabled = true;
 			}
 		}
-		// Opens the pause/resume gate. IEIsActive is what sets it again after a pause starts.
+		// Opens the pause/resume gate. IEIsActive sets it again after each pause and each resume.
 		animFinished = true;
 		if (positionButton.gameObject.name.Equals ("BtnGameCenter")) {
 			ableToClick = true;
@@ -289,6 +289,7 @@ public class UIGestion : MonoBehaviour {
 			} else {
 				// The backdrop is hidden only after 1.05 s, matching the IEIsActive delay, so it
 				// stays up while the pause panel slides out.
+				StartCoroutine (IEIsActive());
 				StartCoroutine (BGDesactivation ());
 				CanvasInGame.Instance.Spheres.SetActive (true);
 				moveUI (CanvasInGame.Instance.PAUSE, false);
@@ -657,11 +658,12 @@ public class UIGestion : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// isActive blocks a second pause for 1.05 s of scaled time. After that, both gates open again.
+	/// isActive blocks a second pause for 1.05 s of real time, which passes while the game is paused.
+	/// After that, both gates open again.
 	/// </summary>
 	public static IEnumerator IEIsActive(){
 		isActive = false;
-		yield return new WaitForSeconds (1.05f);
+		yield return new WaitForSecondsRealtime (1.05f);
 		isActive = true;
 		animFinished = true;
 	}
