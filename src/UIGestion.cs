@@ -336,12 +336,12 @@ public class UIGestion : MonoBehaviour {
 				string defaultText = TextManager.translate["app_name"];
 				string postText = string.Empty;
 				PluginScript.Instance.track ("goodjob/sharefacebook");
-				if (Manager.Instance.actualMode == Manager.mode.free) {
+				if (Manager.Instance.actualMode == Manager.mode.SingleDefi) {
 					postText = TextManager.translate["res_facebook_challenge"].Replace ("%1d", Score);
 				} else {
 					postText = TextManager.translate["res_facebook_arcade"].Replace ("%1d", Score);
 				}
-				// The post text swaps "%1d" for the score shown on the good-job screen. Free mode
+				// The post text swaps "%1d" for the score shown on the good-job screen. Challenge mode
 				// uses the challenge wording and the other modes use the arcade wording.
 				FacebookPlugin.Instance.statusFeed (string.Empty,
 				                    PluginScript.Instance.googlshare,
@@ -552,6 +552,7 @@ public class UIGestion : MonoBehaviour {
 		} else if (connected){
 			PluginScript.Instance.track ("home/gpgs/signout");
 			GameServices.signOut ();
+			connected = false;
 			StartCoroutine (buttonDisable (true));
 		}
 	}
@@ -569,7 +570,7 @@ public class UIGestion : MonoBehaviour {
 
 	/// <summary>
 	/// co true fades the achievement and leaderboard buttons to dimmed and disables them, and false
-	/// fades them back in and enables them. Twenty steps of 5 ms follow a 10 ms delay. For example,
+	/// fades them back in and enables them. Twenty-one steps of 5 ms follow a 10 ms delay. For example,
 	/// at i = 10 the dimming image is 0.5 grey with alpha 1 - 0.804*0.5 = 0.598.
 	/// </summary>
 	IEnumerator buttonDisable(bool co){
@@ -579,9 +580,7 @@ public class UIGestion : MonoBehaviour {
 				modeButton.text = TextManager.translate ["res_google_connect"].ToUpper ();
 			}
 			Menu.Instance.boutonPlayServices.GetComponent<Image> ().color = new Color (0.5f, 0.5f, 0.5f, 1.0f);
-			// The loop stops at i = 19, so the dimmed alpha ends near 0.236 rather than the 0.196
-			// used in Start.
-			for (int i = 0; i < 20; i++) {
+			for (int i = 0; i <= 20; i++) {
 				Menu.Instance.achievement.GetComponent<Image> ().color = new Color (1.0f - i / 20.0f, 1.0f - i / 20.0f, 1.0f - i / 20.0f, 1.0f - 0.804f*i/20.0f);
 				Menu.Instance.achievement.GetComponent<Button> ().enabled = false;
 				Menu.Instance.achievement.GetComponentInChildren<Text> ().color = new Color (0.118f*i/20.0f, 0.118f*i/20.0f, 0.118f*i/20.0f, 1.0f - 0.804f*i/20.0f);
@@ -595,7 +594,7 @@ public class UIGestion : MonoBehaviour {
 				modeButton.text = TextManager.translate ["res_google_disconnect"].ToUpper ();
 			}
 			Menu.Instance.boutonPlayServices.GetComponent<Image> ().color = new Color (0f,0f,0f,1.0f);
-			for (int i = 0; i < 20; i++) {
+			for (int i = 0; i <= 20; i++) {
 				Menu.Instance.achievement.GetComponent<Image> ().color = new Color (i / 20.0f, i / 20.0f, i / 20.0f, 0.196f + 0.804f*i/20.0f);
 				Menu.Instance.achievement.GetComponent<Button> ().enabled = true;
 				Menu.Instance.achievement.GetComponentInChildren<Text> ().color = new Color (0.118f - 0.118f*i/20.0f, 0.118f - 0.118f*i/20.0f, 0.118f - 0.118f*i/20.0f, 0.196f + 0.804f*i/20.0f);
