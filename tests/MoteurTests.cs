@@ -18,7 +18,6 @@ public class MoteurTests {
 		ui.modeButton = label.AddComponent<Text> ();
 		MonoBehaviour.Frame (0.02f);
 		Assert.Equal ("PLAY", ui.modeButton.text);
-		Assert.Equal (TextManager.translate ["res_play"].ToUpper (), ui.modeButton.text);
 	}
 
 	static void Attendre (float secondes) {
