@@ -1,5 +1,5 @@
-// Stand-in for the UI animation asset that src/cWhoSays.cs configures. It plays the scale-out and the
-// fade (MoveOut forward, MoveIn backward) and the two ping-pong loops, on unscaled time.
+// Stand-in for the UI animation asset that src/GEAnimSettings.cs configures. It plays the scale-out
+// and the fade (MoveOut forward, MoveIn backward) and the two ping-pong loops, on unscaled time.
 using System;
 using UnityEngine;
 using UnityEngine.UI;
