@@ -777,8 +777,8 @@ public class UIGestion : MonoBehaviour {
 	public void IconClicked(){
 		if (ableToClick) {
 			positionButton.gameObject.GetComponent<Image> ().color = new Color (0.36f, 0.125f, 0.0f);
-			Rect transformDeModeButtom = modeButton.gameObject.GetComponent<RectTransform> ().rect;
-			transformDeModeButtom.width = 10.0f;
+			Rect rectDeModeButton = modeButton.gameObject.GetComponent<RectTransform> ().rect;
+			rectDeModeButton.width = 10.0f;
 			isClicked = true;
 			// Grows the button by 1 unit on each side for every accepted click.
 			positionButton.gameObject.GetComponent<RectTransform> ().sizeDelta = new Vector2 (positionButton.gameObject.GetComponent<RectTransform> ().sizeDelta.x + 1, positionButton.gameObject.GetComponent<RectTransform> ().sizeDelta.y + 1);
@@ -788,8 +788,8 @@ public class UIGestion : MonoBehaviour {
 	public void IconClickedGC(){
 		if (ableToClick) {
 			positionButton.gameObject.GetComponent<Image> ().color = new Color (0.36f, 0.125f, 0.0f);
-			Rect transformDeModeButtom = modeButton.gameObject.GetComponent<RectTransform> ().rect;
-			transformDeModeButtom.width = 10.0f;
+			Rect rectDeModeButton = modeButton.gameObject.GetComponent<RectTransform> ().rect;
+			rectDeModeButton.width = 10.0f;
 			isClicked = true;
 			// Marks the game-services button so that the end of its wobble restores grey instead
 			// of black.
